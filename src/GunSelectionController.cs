@@ -1,0 +1,122 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shop panel for grenades and health packs, with their own PlayerPrefs counters gerNum and
+/// healNum.
+/// </summary>
+public class GunSelectionController : MonoBehaviour 
+{
+    public GameObject gunselectionPanel;
+    public GameObject gernaidaddbutton;
+    public GameObject gerhealthpanel;
+    public GameObject healthaddbutton;
+    public GameObject gernaidmodel;
+    public GameObject healthmodel;
+    public GameObject healthname;
+    public GameObject gernaidname;
+
+    public Text coinsammount;
+
+	public GameObject insuff;
+	public GameObject equippedan;
+	public GameObject insuff1;
+	public GameObject equippedan1;
+	public RuntimeAnimatorController insufficenttext;
+	public RuntimeAnimatorController equippedtext;
+    // Use this for initialization
+    void Start () 
+	{
+		
+    }
+	
+	// Update is called once per frame
+	void Update () 
+	{
+        coinsammount.text = PlayerPrefs.GetInt("coins").ToString();
+    }
+
+  public void gernaid()
+    {
+        gernaidmodel.SetActive(true);
+        healthmodel.SetActive(false);
+        gunselectionPanel.SetActive(false);
+        gernaidaddbutton.SetActive(true);
+        gerhealthpanel.SetActive(true);
+        gernaidname.SetActive(true);
+        
+
+        
+    }
+  public void health()
+    {
+       
+        gernaidmodel.SetActive(false);
+        gunselectionPanel.SetActive(false);
+        gernaidaddbutton.SetActive(false);
+        gernaidname.SetActive(false);
+      
+    }
+
+    /// <summary>
+    /// Clearing both Animators stops the feedback labels from replaying when the panel is opened
+    /// again.
+    /// </summary>
+    public void backbuttonGernaid()
+    {    
+		insuff1.GetComponent<Animator>().runtimeAnimatorController = null;
+		equippedan1.GetComponent<Animator>().runtimeAnimatorController = null;
+        gernaidmodel.SetActive(false);
+        gunselectionPanel.SetActive(true);
+        
+        gernaidaddbutton.SetActive(false);
+
+    }
+
+    public void back()
+    {
+        Application.LoadLevel("LevelSelection");
+    }
+    /// <summary>
+    /// A grenade costs 5000 and a health pack 20000. The count goes up before the coins come down,
+    /// and both happen only after the balance check.
+    /// </summary>
+    public void buy_gernaid()
+    {
+        if(PlayerPrefs.GetInt("coins")>=5000)
+        {
+            int num = PlayerPrefs.GetInt("gerNum")+1;
+            PlayerPrefs.SetInt("gerNum", num);
+            int cash = PlayerPrefs.GetInt("coins")-5000;
+            PlayerPrefs.SetInt("coins",cash);
+			equippedan.GetComponent<Animator>().runtimeAnimatorController = null;
+			equippedan.GetComponent<Animator>().runtimeAnimatorController = equippedtext;
+        }
+
+        else
+        {
+			insuff.GetComponent<Animator>().runtimeAnimatorController = null;
+			insuff.GetComponent<Animator>().runtimeAnimatorController= insufficenttext;
+		}
+    }
+
+    public void buy_health()
+    {
+        if (PlayerPrefs.GetInt("coins") >= 20000)
+        {
+            int num = PlayerPrefs.GetInt("healNum") + 1;
+            PlayerPrefs.SetInt("healNum", num);
+            int cash = PlayerPrefs.GetInt("coins") - 20000;
+            PlayerPrefs.SetInt("coins", cash);
+			equippedan.GetComponent<Animator>().runtimeAnimatorController = null;
+			equippedan.GetComponent<Animator>().runtimeAnimatorController = equippedtext;
+        }
+
+        else
+        {
+			insuff.GetComponent<Animator>().runtimeAnimatorController = null;
+			insuff.GetComponent<Animator>().runtimeAnimatorController = insufficenttext;
+		}
+    }
+    
+}

@@ -35,11 +35,7 @@ namespace UnityEngine
             pendingScene = null;
             backgroundLoad = null;
             foreach (var go in GameObject.all.ToArray())
-            {
-                Transform root = go.transform;
-                while (root.parent != null) root = root.parent;
-                if (!root.gameObject.keep) go.DestroyTree();
-            }
+                if (!go.transform.root.gameObject.keep) go.DestroyTree();
             activeScene = scene.name;
             scene.build();
         }

@@ -31,9 +31,7 @@ namespace UnityEngine
         /// <summary>Keeps the object's root, and so the object, through scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
-            Transform t = (target as GameObject)?.transform ?? ((Component)target).transform;
-            while (t.parent != null) t = t.parent;
-            t.gameObject.keep = true;
+            ((target as GameObject)?.transform ?? ((Component)target).transform).root.gameObject.keep = true;
         }
 
         /// <summary>Copies a GameObject and its components to a new root object.</summary>
@@ -162,6 +160,8 @@ namespace UnityEngine
                 value?.children.Add(this);
             }
         }
+
+        public Transform root => parent == null ? this : parent.root;
 
         /// <summary>Moves in the object's own space, as Translate does by default.</summary>
         public void Translate(float x, float y, float z) => position += rotation * new Vector3(x, y, z);

@@ -17,7 +17,7 @@ namespace UnityEngine
         /// <summary>Scene names by build index, as the build settings list them.</summary>
         public static string[] buildOrder = new string[0];
         public static string activeScene { get; private set; } = "";
-        public static int frameCount { get; private set; }
+        static int frameCount;
 
         /// <summary>Registers the code that builds a scene's objects; names match without regard to case.</summary>
         public static void Register(string sceneName, Action build) => scenes[sceneName] = (sceneName, build);
@@ -65,7 +65,7 @@ namespace UnityEngine
                 if (backgroundLoad.allowSceneActivation) { pendingScene = backgroundLoad.scene; backgroundLoad.progress = 1; backgroundLoad = null; }
                 else backgroundLoad.progress = 0.9f;
             }
-            var behaviours = GameObject.all.ToArray().SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
+            var behaviours = GameObject.all.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
             foreach (var b in behaviours)
                 if (Runs(b) && !b.started) { b.started = true; b.Call("Start"); }
             foreach (var b in behaviours)

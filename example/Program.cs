@@ -39,4 +39,4 @@ mission.next();
 Scenes.Await("LevelSelection");
 Engine.Frame();
 Button[] buttons = Object.FindObjectOfType<LevelSelection>().LevelButtons;
-Console.WriteLine("Open levels: " + string.Join(", ", Enumerable.Range(1, 10).Where(level => buttons[level].interactable)));
+Console.WriteLine("Open levels: " + string.Join(", ", Enumerable.Range(1, 10).Where(level => buttons[level - 1].interactable)));

@@ -63,11 +63,11 @@ public static class Scenes
         }
     }
 
-    /// <summary>Index i is level i's button; index 0 is the back button.</summary>
+    /// <summary>Index i is level i+1's button.</summary>
     static Button[] LevelButtons(Transform parent) =>
-        Enumerable.Range(0, 11).Select(i =>
+        Enumerable.Range(1, 10).Select(level =>
         {
-            GameObject button = Obj(i == 0 ? "BackButton" : $"Level{i}Button", parent);
+            GameObject button = Obj($"Level{level}Button", parent);
             button.AddComponent<Image>();
             return button.AddComponent<Button>();
         }).ToArray();

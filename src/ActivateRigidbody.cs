@@ -17,6 +17,6 @@ public class ActivateRigidbody : MonoBehaviour
     public void RigidbodyActive()
     {
         rb.isKinematic = false;
-        rb.velocity = Vector3.down * speed * Time.deltaTime;
+        rb.velocity = Vector3.down * speed;
     }
 }

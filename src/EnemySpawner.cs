@@ -26,7 +26,7 @@ public class EnemySpawner : MonoBehaviour {
 		GameObject[] Team1 = GameObject.FindGameObjectsWithTag("Team1");
 		if (Team1.Length ==3)
 		{
-			StopCoroutine (Spawn());
+			StopAllCoroutines ();
 		}
 	
 		}

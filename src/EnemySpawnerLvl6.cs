@@ -54,6 +54,7 @@ public class EnemySpawnerLvl6 : MonoBehaviour
 
             yield return new WaitForSeconds(0);
             CancelInvoke();
+            yield break;
         }
        
         // One enemy per point, at 1, 10, 19 and 28 seconds of scaled time.

@@ -44,6 +44,8 @@ public class GunSelectionController : MonoBehaviour
         gernaidaddbutton.SetActive(true);
         gerhealthpanel.SetActive(true);
         gernaidname.SetActive(true);
+        healthaddbutton.SetActive(false);
+        healthname.SetActive(false);
         
 
         
@@ -52,9 +54,13 @@ public class GunSelectionController : MonoBehaviour
     {
        
         gernaidmodel.SetActive(false);
+        healthmodel.SetActive(true);
         gunselectionPanel.SetActive(false);
         gernaidaddbutton.SetActive(false);
+        healthaddbutton.SetActive(true);
+        gerhealthpanel.SetActive(true);
         gernaidname.SetActive(false);
+        healthname.SetActive(true);
       
     }
 
@@ -67,9 +73,11 @@ public class GunSelectionController : MonoBehaviour
 		insuff1.GetComponent<Animator>().runtimeAnimatorController = null;
 		equippedan1.GetComponent<Animator>().runtimeAnimatorController = null;
         gernaidmodel.SetActive(false);
+        healthmodel.SetActive(false);
         gunselectionPanel.SetActive(true);
         
         gernaidaddbutton.SetActive(false);
+        healthaddbutton.SetActive(false);
 
     }
 

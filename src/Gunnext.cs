@@ -163,6 +163,7 @@ public class Gunnext : MonoBehaviour {
 
             AK47Desc.SetActive(true);
         EquippedText.SetActive(false);
+        equiped.SetActive(false);
 
             MP5Price.SetActive(false);
             M4Price.SetActive(false);
@@ -211,6 +212,7 @@ public class Gunnext : MonoBehaviour {
             Grenadier.SetActive(false);
             Pistol_O.SetActive(false);
             EquippedText.SetActive(false);
+            equiped.SetActive(false);
 
             MP5Price.SetActive(true);
             M4Price.SetActive(false);
@@ -259,6 +261,7 @@ public class Gunnext : MonoBehaviour {
             Grenadier.SetActive(false);
             Pistol_O.SetActive(false);
             EquippedText.SetActive(false);
+            equiped.SetActive(false);
 
             MP5Price.SetActive(false);
             M4Price.SetActive(true);
@@ -306,6 +309,7 @@ public class Gunnext : MonoBehaviour {
             Grenadier.SetActive(true);
             Pistol_O.SetActive(false);
             EquippedText.SetActive(false);
+            equiped.SetActive(false);
 
             MP5Price.SetActive(false);
             M4Price.SetActive(false);

@@ -27,11 +27,11 @@ public class LevelSelection : MonoBehaviour
         // The banner from earlier screens is hidden here, before the level buttons are set up.
         admob.Admob.Instance().removeBanner("defaultBanner");
         PlayerPrefs.SetInt("Level1", 1);
-        // The loop starts at 1, so button 0 always stays interactive; button i is unlocked by the
-        // PlayerPrefs key "Level"+i.
+        // The loop starts at 1, so button 0 (level 1) always stays interactive; button i (level
+        // i+1) is unlocked by the PlayerPrefs key "Level"+(i+1).
         for (int i = 1; i < LevelButtons.Length; i++)
         {
-            if ((PlayerPrefs.GetInt("Level" + i)) == 1)
+            if ((PlayerPrefs.GetInt("Level" + (i + 1))) == 1)
             {
 
                 LevelButtons[i].interactable = true;

@@ -71,12 +71,12 @@ public class LoadingSceneManage : MonoBehaviour
         {
             Application.LoadLevel("CutSceneHeli");
         }
-        else
+        else if (GameManager.instance.selectedLevel != 0)
         {
             Application.LoadLevel("FPSPrefabSandbox");
         }
 
-        // Comes after the level load, so for level 0 this MainMenu load is requested last.
+        // Level 0 goes back to the main menu instead of a level.
         if (GameManager.instance.selectedLevel == 0)
         {
             Application.LoadLevel("MainMenu");

@@ -239,14 +239,15 @@ public class gm : MonoBehaviour {
     void Update()
     {
 
-        // switchforlevel runs every frame, so its SetActive calls and spawn-point moves repeat on
-        // each frame, not only once at level start.
+        // switchforlevel runs every frame, so its SetActive calls repeat on each frame; the player
+        // is moved to the spawn point only on the first, before startOfLevel is set.
         if (GameManager.instance.selectedLevel == 1 || GameManager.instance.selectedLevel == 2 || GameManager.instance.selectedLevel == 3
             || GameManager.instance.selectedLevel == 4 || GameManager.instance.selectedLevel == 5 || GameManager.instance.selectedLevel == 6
             || GameManager.instance.selectedLevel == 7 || GameManager.instance.selectedLevel == 8 || GameManager.instance.selectedLevel == 9
             || GameManager.instance.selectedLevel == 10)
         {
             switchforlevel(GameManager.instance.selectedLevel);
+            startOfLevel = true;
         }
 
         // The grenade button is hidden whenever the stored count is exactly 0.
@@ -323,7 +324,7 @@ public class gm : MonoBehaviour {
 
             case 2:
                 level1.SetActive(false);
-                FpsPosition.transform.position = Level2SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level2SpawnPoint.transform.position;
                 level3.SetActive(false);
                 level4.SetActive(false);
                 level5.SetActive(false);
@@ -358,7 +359,7 @@ public class gm : MonoBehaviour {
             case 3:
                 level1.SetActive(false);
                 level2.SetActive(false);
-                FpsPosition.transform.position = Level3SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level3SpawnPoint.transform.position;
                 level4.SetActive(false);
                 level5.SetActive(false);
                 level6.SetActive(false);
@@ -405,7 +406,7 @@ public class gm : MonoBehaviour {
                 level1.SetActive(false);
                 level2.SetActive(false);
                 level3.SetActive(false);
-                FpsPosition.transform.position = Level4SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level4SpawnPoint.transform.position;
                 level5.SetActive(false);
                 level6.SetActive(false);
                 level7.SetActive(false);
@@ -438,7 +439,7 @@ public class gm : MonoBehaviour {
                 level2.SetActive(false);
                 level3.SetActive(false);
                 level4.SetActive(false);
-                FpsPosition.transform.position = Level5SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level5SpawnPoint.transform.position;
                 level6.SetActive(false);
                 level7.SetActive(false);
                 level8.SetActive(false);
@@ -488,7 +489,7 @@ public class gm : MonoBehaviour {
                 level3.SetActive(false);
                 level4.SetActive(false);
                 level5.SetActive(false);
-                FpsPosition.transform.position = Level6SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level6SpawnPoint.transform.position;
                 level7.SetActive(false);
                 level8.SetActive(false);
                 level9.SetActive(false);
@@ -525,7 +526,7 @@ public class gm : MonoBehaviour {
                 level9.SetActive(false);
                 level10.SetActive(false);
                 lvl10hudfront.SetActive(false);
-                FpsPosition.transform.position = Level7SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level7SpawnPoint.transform.position;
                 ActionButton.SetActive(false);
                 level7.SetActive(true);
                 Particles.SetActive(false);
@@ -558,7 +559,7 @@ public class gm : MonoBehaviour {
                 level9.SetActive(false);
                 level10.SetActive(false);
                 lvl10hudfront.SetActive(false);
-                FpsPosition.transform.position = Level8SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level8SpawnPoint.transform.position;
 
                 level8.SetActive(true);
                 ActionButton.SetActive(false);
@@ -597,7 +598,7 @@ public class gm : MonoBehaviour {
                 level8.SetActive(false);
                 level10.SetActive(false);
                 lvl10hudfront.SetActive(false);
-                FpsPosition.transform.position = Level9SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level9SpawnPoint.transform.position;
                 level9.SetActive(true);
                 ActionButton.SetActive(false);
                 Particles.SetActive(false);
@@ -634,7 +635,7 @@ public class gm : MonoBehaviour {
                 level8.SetActive(false);
                 level9.SetActive(false);
                 lvl10hudfront.SetActive(true);
-                FpsPosition.transform.position = Level10SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.transform.position = Level10SpawnPoint.transform.position;
                 level10.SetActive(true);
                 ActionButton.SetActive(false);
 
@@ -662,6 +663,11 @@ public class gm : MonoBehaviour {
         Level3Objective.SetActive(false);
         Level4Objective.SetActive(false);
         Level5Objective.SetActive(false);
+        Level6Objective.SetActive(false);
+        Level7Objective.SetActive(false);
+        Level8Objective.SetActive(false);
+        Level9Objective.SetActive(false);
+        Level10Objective.SetActive(false);
 
         gameplaycontrols.SetActive(false);
         pausepanel.SetActive(true);
@@ -691,6 +697,7 @@ public class gm : MonoBehaviour {
 
     public void next()
     {
+        Time.timeScale = 1f;
         AudioListener.pause = false;
         // Unlocks the next level by key. For example, completing level 3 writes "Level4" = 1.
         PlayerPrefs.SetInt("Level" + (GameManager.instance.selectedLevel + 1), 1);

@@ -97,8 +97,8 @@ public class MenuTests : GameTest
             for (int level = 1; level <= 10; level++)
             {
                 bool open = level == 1 || level == 3;
-                Assert.Equal(open, buttons[level].interactable);
-                Assert.Equal(!open, buttons[level].image.sprite == lockImage);
+                Assert.Equal(open, buttons[level - 1].interactable);
+                Assert.Equal(!open, buttons[level - 1].image.sprite == lockImage);
             }
         }
     }

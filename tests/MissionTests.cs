@@ -22,6 +22,9 @@ public class MissionTests : GameTest
         gm mission = Mission(2);
         for (int level = 1; level <= 10; level++) Assert.Equal(level == 2, Root(mission, level).activeSelf);
         Assert.Equal(mission.Level2SpawnPoint.transform.position, FPSPlayer.instance.transform.position);
+        FPSPlayer.instance.transform.position = new Vector3(1, 0, 0);
+        Engine.Frame();
+        Assert.Equal(new Vector3(1, 0, 0), FPSPlayer.instance.transform.position);
         Assert.Equal(" 3", mission.Enemies.text);
         Assert.Equal("100", mission.healthtext.text);
         Assert.False(mission.gernaidbutton.activeSelf);
@@ -123,6 +126,7 @@ public class MissionTests : GameTest
         mission.next();
         Engine.Frame();
         Assert.Equal("LevelSelection", Engine.activeScene);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -301,9 +305,9 @@ public class MissionTests : GameTest
     static Vector3[] Spawned() => GameObject.FindGameObjectsWithTag("Team1").Where(e => e.name.EndsWith("(Clone)")).Select(e => e.transform.position).ToArray();
 
     [Fact]
-    public void EnemySpawnerSendsOneThenTwoEnemiesFiveRealSecondsApart()
+    public void EnemySpawnerSendsEnemiesFiveRealSecondsApartAndStopsAtThreeUp()
     {
-        Mission(1);
+        Kill(Mission(1), 2);
         EnemySpawner spawner = Object.FindObjectOfType<EnemySpawner>();
         spawner.gameObject.SendMessage("Spawn");
         Time.timeScale = 0;
@@ -312,7 +316,7 @@ public class MissionTests : GameTest
         Engine.Run(0.2f);
         Assert.Equal(new[] { spawner.SpawnPoint1.position }, Spawned());
         Engine.Run(10);
-        Assert.Equal(new[] { spawner.SpawnPoint1.position, spawner.SpawnPoint2.position, spawner.SpawnPoint2.position }, Spawned());
+        Assert.Equal(new[] { spawner.SpawnPoint1.position, spawner.SpawnPoint2.position }, Spawned());
     }
 
     [Fact]
@@ -355,7 +359,7 @@ public class MissionTests : GameTest
         crate.RigidbodyActive();
         Rigidbody body = crate.GetComponent<Rigidbody>();
         Assert.False(body.isKinematic);
-        Assert.Equal(new Vector3(0, -2, 0), body.velocity);
+        Assert.Equal(new Vector3(0, -100, 0), body.velocity);
 
         Transform mover = Object.FindObjectOfType<ExampleClass>().transform;
         mover.rotation = Quaternion.Euler(0, 90, 0);

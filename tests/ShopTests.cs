@@ -146,8 +146,10 @@ public class ShopTests : GameTest
         Assert.False(extras.healthmodel.activeSelf || extras.gunselectionPanel.activeSelf);
         extras.health();
         Assert.False(extras.gernaidmodel.activeSelf || extras.gernaidaddbutton.activeSelf || extras.gernaidname.activeSelf);
+        Assert.True(extras.healthmodel.activeSelf && extras.healthaddbutton.activeSelf && extras.healthname.activeSelf && extras.gerhealthpanel.activeSelf);
         extras.backbuttonGernaid();
         Assert.True(extras.gunselectionPanel.activeSelf);
+        Assert.False(extras.healthmodel.activeSelf || extras.healthaddbutton.activeSelf);
         Assert.Null(extras.insuff1.GetComponent<Animator>().runtimeAnimatorController);
         extras.back();
         Engine.Frame();

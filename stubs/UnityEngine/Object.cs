@@ -211,6 +211,12 @@ namespace UnityEngine
             foreach (var c in Engine.routines.Where(c => c.routine == routine)) c.done = true;
         }
 
+        /// <summary>Stops every coroutine running on this behaviour, however it was started.</summary>
+        public void StopAllCoroutines()
+        {
+            foreach (var c in Engine.routines.Where(c => c.owner == this && !c.isInvoke)) c.done = true;
+        }
+
         /// <summary>Calls the named method after the given seconds of scaled time.</summary>
         public void Invoke(string methodName, float time) => Engine.StartRoutine(this, Delayed(methodName, time), true);
 

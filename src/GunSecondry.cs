@@ -20,7 +20,7 @@ public class GunSecondry : MonoBehaviour
 
     private int currentgun;
     private int previousgun_state;
-    private bool buttonslock;
+    private bool buttonsUnlocked;
 
 	public GameObject primarybutton;
 	public GameObject primaryGuns;
@@ -65,9 +65,8 @@ public class GunSecondry : MonoBehaviour
 		}
 
         
-        // Navigation only starts unlocked here; Update clears the lock while a slide is in
-        // progress.
-        buttonslock = true;
+        // Navigation starts unlocked here; Update locks it while a slide is in progress.
+        buttonsUnlocked = true;
       
     }
 	
@@ -95,22 +94,22 @@ public class GunSecondry : MonoBehaviour
 		   // match again.
 		   if(currentgun>previousgun_state)
             {
-                        buttonslock = false;
+                        buttonsUnlocked = false;
                        gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position,saveguntransform1.transform.position,  8* Time.deltaTime);
                         if (gameObject.transform.position == saveguntransform1.transform.position)
                         {
-                            buttonslock = true;
+                            buttonsUnlocked = true;
                             previousgun_state = currentgun;
                         }
             }
 
             if(currentgun<previousgun_state)
             {
-                buttonslock = false;
+                buttonsUnlocked = false;
                   gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position,saveguntransform1.transform.position,   8* Time.deltaTime);
                 if (gameObject.transform.position == saveguntransform1.transform.position)
                 {
-                    buttonslock = true;
+                    buttonsUnlocked = true;
                     previousgun_state = currentgun;
                 }
             }
@@ -183,7 +182,7 @@ public class GunSecondry : MonoBehaviour
     /// </summary>
     public void next()
     {
-        if (buttonslock)
+        if (buttonsUnlocked)
         {
             Debug.Log(currentgun);
             if (currentgun < 2)
@@ -197,7 +196,7 @@ public class GunSecondry : MonoBehaviour
 
     public void previous()
     {
-        if (buttonslock)
+        if (buttonsUnlocked)
         {
             if (currentgun > 0)
             {

@@ -15,7 +15,7 @@ public class Gunnext : MonoBehaviour {
     public Text price;
 	public Text coin;
 
-    private bool buttonslock;
+    private bool buttonsUnlocked;
 
 	public GameObject primarybutton;
 	public static bool Primary;
@@ -67,7 +67,7 @@ public class Gunnext : MonoBehaviour {
     void Start () 
 	{
 		 Primary = false;
-        buttonslock = true;
+        buttonsUnlocked = true;
         TotalGrenades.GetComponent<Text>().enabled = false;
         // The pistol needs no purchase, so the screen opens with it selected and marked as
         // equipped.
@@ -117,7 +117,7 @@ public class Gunnext : MonoBehaviour {
     /// </summary>
     public void Pistol()
     {
-        if (buttonslock)
+        if (buttonsUnlocked)
         {
 
             AK47_O.SetActive(false);
@@ -153,7 +153,7 @@ public class Gunnext : MonoBehaviour {
 
     public void AK47()
     {
-        if (buttonslock)
+        if (buttonsUnlocked)
         {
             AK47_O.SetActive(true);
             MP5_O.SetActive(false);
@@ -204,7 +204,7 @@ public class Gunnext : MonoBehaviour {
 
     public void MP5()
     {
-        if (buttonslock)
+        if (buttonsUnlocked)
         {
             AK47_O.SetActive(false);
             MP5_O.SetActive(true);
@@ -253,7 +253,7 @@ public class Gunnext : MonoBehaviour {
 
 	public void M4()
 	{ 
-        if (buttonslock)
+        if (buttonsUnlocked)
         {
             AK47_O.SetActive(false);
             MP5_O.SetActive(false);
@@ -301,7 +301,7 @@ public class Gunnext : MonoBehaviour {
 
     public void GrenadeSelect()
     {
-        if (buttonslock)
+        if (buttonsUnlocked)
         {
             AK47_O.SetActive(false);
             MP5_O.SetActive(false);

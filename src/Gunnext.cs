@@ -68,7 +68,7 @@ public class Gunnext : MonoBehaviour {
 	{
 		 Primary = false;
         buttonsUnlocked = true;
-        TotalGrenades.GetComponent<Text>().enabled = false;
+        TotalGrenades.enabled = false;
         // The pistol needs no purchase, so the screen opens with it selected and marked as
         // equipped.
         primaryselectedgun = 2;
@@ -138,7 +138,7 @@ public class Gunnext : MonoBehaviour {
             MP5BuyBtn.SetActive(false);
             GreBuyBtn.SetActive(false);
 
-            TotalGrenades.GetComponent<Text>().enabled = false;
+            TotalGrenades.enabled = false;
 
             PistolDesc.SetActive(true);
             M4Desc.SetActive(false);
@@ -174,7 +174,7 @@ public class Gunnext : MonoBehaviour {
             AK47BuyBtn.SetActive(true);
             MP5BuyBtn.SetActive(false);
             GreBuyBtn.SetActive(false);
-            TotalGrenades.GetComponent<Text>().enabled = false;
+            TotalGrenades.enabled = false;
 
             PistolDesc.SetActive(false);
             M4Desc.SetActive(false);
@@ -224,7 +224,7 @@ public class Gunnext : MonoBehaviour {
             MP5BuyBtn.SetActive(true);
             GreBuyBtn.SetActive(false);
 
-            TotalGrenades.GetComponent<Text>().enabled = false;
+            TotalGrenades.enabled = false;
 
             PistolDesc.SetActive(false);
             M4Desc.SetActive(false);
@@ -272,7 +272,7 @@ public class Gunnext : MonoBehaviour {
             AK47BuyBtn.SetActive(false);
             MP5BuyBtn.SetActive(false);
             GreBuyBtn.SetActive(false);
-            TotalGrenades.GetComponent<Text>().enabled = false;
+            TotalGrenades.enabled = false;
 
             PistolDesc.SetActive(false);
             M4Desc.SetActive(true);
@@ -327,7 +327,7 @@ public class Gunnext : MonoBehaviour {
             AK47Desc.SetActive(false);
             GrenDesc.SetActive(true);
 
-            TotalGrenades.GetComponent<Text>().enabled = true;
+            TotalGrenades.enabled = true;
 
             primaryselectedgun = 10;
         }

@@ -163,8 +163,8 @@ public class gm : MonoBehaviour {
         // Pause, fail and complete set timeScale to 0 and pause audio. A scene reload through
         // RestartButtonFunction does not undo that, so it is reset here.
         AudioListener.pause = false; Time.timeScale = 1;
-        EnemiesToKill.GetComponent<Text>().enabled = false;
-        Enemies.GetComponent<Text>().enabled = true;
+        EnemiesToKill.enabled = false;
+        Enemies.enabled = true;
         NOadsAvailable.SetActive(false);
         statscheck = false;
         levelfail = false;
@@ -324,7 +324,7 @@ public class gm : MonoBehaviour {
 
             case 2:
                 level1.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level2SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level2SpawnPoint.transform.position;
                 level3.SetActive(false);
                 level4.SetActive(false);
                 level5.SetActive(false);
@@ -359,7 +359,7 @@ public class gm : MonoBehaviour {
             case 3:
                 level1.SetActive(false);
                 level2.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level3SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level3SpawnPoint.transform.position;
                 level4.SetActive(false);
                 level5.SetActive(false);
                 level6.SetActive(false);
@@ -400,13 +400,13 @@ public class gm : MonoBehaviour {
             case 4:
                 // Levels 4 and 6 show a fixed target count instead of the live enemy count.
                 EnemiesToKill.text = enemieslvl5.ToString();
-                Enemies.GetComponent<Text>().enabled = false;
-                EnemiesToKill.GetComponent<Text>().enabled = true;
+                Enemies.enabled = false;
+                EnemiesToKill.enabled = true;
                 Particles.SetActive(false);
                 level1.SetActive(false);
                 level2.SetActive(false);
                 level3.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level4SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level4SpawnPoint.transform.position;
                 level5.SetActive(false);
                 level6.SetActive(false);
                 level7.SetActive(false);
@@ -439,7 +439,7 @@ public class gm : MonoBehaviour {
                 level2.SetActive(false);
                 level3.SetActive(false);
                 level4.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level5SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level5SpawnPoint.transform.position;
                 level6.SetActive(false);
                 level7.SetActive(false);
                 level8.SetActive(false);
@@ -481,15 +481,15 @@ public class gm : MonoBehaviour {
 
             case 6:
                 EnemiesToKill.text = enemieslvl6.ToString();
-                Enemies.GetComponent<Text>().enabled = false;
-                EnemiesToKill.GetComponent<Text>().enabled = true;
+                Enemies.enabled = false;
+                EnemiesToKill.enabled = true;
                 Particles.SetActive(false);
                 level1.SetActive(false);
                 level2.SetActive(false);
                 level3.SetActive(false);
                 level4.SetActive(false);
                 level5.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level6SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level6SpawnPoint.transform.position;
                 level7.SetActive(false);
                 level8.SetActive(false);
                 level9.SetActive(false);
@@ -526,7 +526,7 @@ public class gm : MonoBehaviour {
                 level9.SetActive(false);
                 level10.SetActive(false);
                 lvl10hudfront.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level7SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level7SpawnPoint.transform.position;
                 ActionButton.SetActive(false);
                 level7.SetActive(true);
                 Particles.SetActive(false);
@@ -559,7 +559,7 @@ public class gm : MonoBehaviour {
                 level9.SetActive(false);
                 level10.SetActive(false);
                 lvl10hudfront.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level8SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level8SpawnPoint.transform.position;
 
                 level8.SetActive(true);
                 ActionButton.SetActive(false);
@@ -598,7 +598,7 @@ public class gm : MonoBehaviour {
                 level8.SetActive(false);
                 level10.SetActive(false);
                 lvl10hudfront.SetActive(false);
-                if (!startOfLevel) FpsPosition.transform.position = Level9SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level9SpawnPoint.transform.position;
                 level9.SetActive(true);
                 ActionButton.SetActive(false);
                 Particles.SetActive(false);
@@ -635,7 +635,7 @@ public class gm : MonoBehaviour {
                 level8.SetActive(false);
                 level9.SetActive(false);
                 lvl10hudfront.SetActive(true);
-                if (!startOfLevel) FpsPosition.transform.position = Level10SpawnPoint.transform.position;
+                if (!startOfLevel) FpsPosition.position = Level10SpawnPoint.transform.position;
                 level10.SetActive(true);
                 ActionButton.SetActive(false);
 

@@ -256,9 +256,7 @@ public class GunSecondry : MonoBehaviour
                 if (PlayerPrefs.GetInt("coins")>=5000 )
                 {
                     PlayerPrefs.SetInt("secondarygun",1);
-                    int cash = PlayerPrefs.GetInt("coins");
-                    cash = cash - 5000;
-                    PlayerPrefs.SetInt("coins",cash);
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 5000);
                     PlayerPrefs.SetInt("firsttime",1);
                 }
 
@@ -274,9 +272,7 @@ public class GunSecondry : MonoBehaviour
 				if (PlayerPrefs.GetInt("coins")>=12000 )
                 {
                     PlayerPrefs.SetInt("secondarygun",2);
-                    int cash = PlayerPrefs.GetInt("coins");
-                    cash = cash - 12000;
-                    PlayerPrefs.SetInt("coins",cash);
+                    PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 12000);
                     PlayerPrefs.SetInt("firsttime",2);
                 }
 

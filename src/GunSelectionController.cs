@@ -93,10 +93,8 @@ public class GunSelectionController : MonoBehaviour
     {
         if(PlayerPrefs.GetInt("coins")>=5000)
         {
-            int num = PlayerPrefs.GetInt("gerNum")+1;
-            PlayerPrefs.SetInt("gerNum", num);
-            int cash = PlayerPrefs.GetInt("coins")-5000;
-            PlayerPrefs.SetInt("coins",cash);
+            PlayerPrefs.SetInt("gerNum", PlayerPrefs.GetInt("gerNum") + 1);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 5000);
 			equippedan.GetComponent<Animator>().runtimeAnimatorController = null;
 			equippedan.GetComponent<Animator>().runtimeAnimatorController = equippedtext;
         }
@@ -112,10 +110,8 @@ public class GunSelectionController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("coins") >= 20000)
         {
-            int num = PlayerPrefs.GetInt("healNum") + 1;
-            PlayerPrefs.SetInt("healNum", num);
-            int cash = PlayerPrefs.GetInt("coins") - 20000;
-            PlayerPrefs.SetInt("coins", cash);
+            PlayerPrefs.SetInt("healNum", PlayerPrefs.GetInt("healNum") + 1);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 20000);
 			equippedan.GetComponent<Animator>().runtimeAnimatorController = null;
 			equippedan.GetComponent<Animator>().runtimeAnimatorController = equippedtext;
         }
